@@ -37,11 +37,13 @@ public class Host
 		return null;
 	}
 
+	// A click's frame, then a frame that shows what it did.
 	static void clickAt(float x, float y)
 	{
 		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
 		Input.mouseDown = true;
 		Input.mouseHeld = true;
+		frame();
 		frame();
 	}
 

@@ -24,6 +24,7 @@ public class GameTest
 		}
 		for (int i = 1; i <= 10; i++) typeof(SaveLoad).GetField("hasCoin" + i).SetValue(null, false);
 		SaveLoad.SELECTED_ITEM = "NO_SELECTED_ITEM";
+		SaveLoad.ITEM_IMG3 = Resources.Load("item/flashlight") as Texture2D;
 		SaveLoad.cameraPosition = new Vector3(0, 0, -50);
 		SaveLoad.cameraEulerAngles = new Vector3(0, 0, 0);
 		Screen.lockCursor = false;

@@ -124,7 +124,7 @@ public class WorldTests : GameTest
 		Assert.Contains("ElevatorKeyBlue", play("click ObjBtnBokeyblue"));
 		Assert.True(SaveLoad.moveKeyBlueElevator);
 		Assert.DoesNotContain("ElevatorKeyBlue", play("click ObjBtnBokeyblue"));
-		play("wait 2");
+		play("wait 2.1");
 		Assert.False(SaveLoad.moveKeyBlueElevator);
 	}
 
@@ -146,7 +146,7 @@ public class WorldTests : GameTest
 		Assert.Equal(0, SaveLoad.item5);
 		play("click PrefabObjVendingMachine0");
 		Assert.True(find("PrefabObjVendingMachine0").rigidbody.velocity.y > 0);
-		play("wait 1");
+		play("wait 1.1");
 		Assert.False(component<Collider>("ItemKeyRed").isTrigger);
 		play("click ItemKeyRed");
 		Assert.Equal(1000, SaveLoad.item5);
