@@ -69,6 +69,7 @@ public class PanelTests : GameTest
 		play("press Return");
 		Assert.Null(find("PrefabAboutItem(Clone)"));
 		Assert.True(CameraChanger.getCameraEnabled());
+		Assert.True(component<CharacterMotor>("First Person Controller").enabled);
 		Assert.Equal(new Vector3(0, 0, -1), find("First Person Controller").transform.position);
 	}
 

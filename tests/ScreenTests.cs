@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Reflection;
 using Xunit;
 
 // Jobs 1 to 3: the title, the one-screen scenes, save and load.
@@ -12,17 +13,36 @@ public class ScreenTests : GameTest
 		Assert.Contains("title2", Player.played);
 	}
 
-	// Behind the site check: as though the title's PLAY had moved the camera to the Opening.
-	[Fact]
-	public void OpeningPlayLoadsGameMain()
+	// Behind the site check: the title as it stands once its page and copyright image have passed.
+	static void behindSiteCheck()
 	{
 		Player.Load("MenuTitle");
-		Object.Destroy(component<MenuTitle>("Title"));
-		find("CameraTitle").transform.position = new Vector3(10000, 0, 0);
-		string report = play("wait 0.05");
+		MenuTitle title = component<MenuTitle>("Title");
+		foreach (string done in new string[] { "awoken", "started" })
+		{
+			typeof(MonoBehaviour).GetField(done, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(title, true);
+		}
+		typeof(MenuTitle).GetField("copyrightImg", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(title, new Texture2D(300, 100));
+		play("wait 0.05");
+	}
+
+	[Fact]
+	public void TitlePlayLeadsThroughOpeningToGameMain()
+	{
+		behindSiteCheck();
+		string report = play("press PLAY");
+		Assert.Equal(10000, find("CameraTitle").transform.position.x);
 		Assert.Contains(SaveLoad.OPENING_TEXT, report);
 		play("press PLAY");
 		Assert.Equal("GameMain", Player.loadedLevel);
+	}
+
+	[Fact]
+	public void TitleLoadWithNoSavedGameShowsError()
+	{
+		behindSiteCheck();
+		play("press LOAD");
+		Assert.Equal("Error", Player.loadedLevel);
 	}
 
 	[Theory]
@@ -67,14 +87,5 @@ public class ScreenTests : GameTest
 		Assert.Null(find("ItemBar"));
 		Assert.Null(find("ObjGomiChika"));
 		Assert.Null(find("PrefabCoin2"));
-	}
-
-	[Fact]
-	public void LoadWithNoSavedGameShowsError()
-	{
-		Host.start("NewScene");
-		SaveLoad.loadData();
-		play("wait 0.05");
-		Assert.Equal("Error", Player.loadedLevel);
 	}
 }

@@ -171,6 +171,7 @@ public class WorldTests : GameTest
 		Assert.Contains("\"Return\"", play("key i"));
 		Assert.False(Screen.lockCursor);
 		Assert.False(CameraChanger.getCameraEnabled());
+		Assert.False(component<CharacterMotor>("First Person Controller").enabled);
 		Assert.Equal(-99999999, find("First Person Controller").transform.position.x);
 	}
 
