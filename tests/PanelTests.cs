@@ -174,6 +174,7 @@ public class PanelTests : GameTest
 		Host.start("GameMain");
 		string report = play("click ItemBar");
 		Assert.Contains("Texture \"crosshair\" (292, 217, 16, 16)", report);
+		Assert.Contains("Button \"item/no\" (550, 400, 50, 50)", report);
 		report = play("key i");
 		Assert.DoesNotContain("crosshair", report);
 		Assert.DoesNotContain(SaveLoad.ITEM_GET1, report);
