@@ -11,14 +11,6 @@ namespace UnityEngine
 	public class Renderer : Behaviour
 	{
 		public Material material = new Material();
-
-		internal override Component copy()
-		{
-			Renderer r = (Renderer)base.copy();
-			r.material = new Material();
-			r.material.color = material.color;
-			return r;
-		}
 	}
 
 	public class TextMesh : Component

@@ -26,7 +26,7 @@ namespace UnityEngine
 			GameObject clone = new GameObject(source.name + "(Clone)");
 			foreach (Component c in source.components)
 			{
-				if (!(c is Transform)) clone.attach(c.copy());
+				if (!(c is Transform)) clone.attach((Component)c.MemberwiseClone());
 			}
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
@@ -132,11 +132,6 @@ namespace UnityEngine
 		{
 			gameObject.components.Remove(this);
 		}
-
-		internal virtual Component copy()
-		{
-			return (Component)MemberwiseClone();
-		}
 	}
 
 	public class Behaviour : Component
@@ -157,14 +152,6 @@ namespace UnityEngine
 		public void StartCoroutine_Auto(IEnumerator routine)
 		{
 			StartCoroutine(routine);
-		}
-
-		internal override Component copy()
-		{
-			MonoBehaviour b = (MonoBehaviour)base.copy();
-			b.awoken = false;
-			b.started = false;
-			return b;
 		}
 
 		// Calls a message by name, private or public, as Unity does; a fault is logged and play goes on.
