@@ -13,6 +13,7 @@ public class Host
 
 	public static void start(string level)
 	{
+		Player.played.Clear();
 		Player.Load(level);
 		frame();
 	}
