@@ -93,6 +93,12 @@ public class Host
 			if (button == null) return "no " + arg + " on screen";
 			clickAt(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
 			break;
+		case "point":
+			Control over = control(arg);
+			if (over == null) return "no " + arg + " on screen";
+			Input.mousePosition = new Vector3(over.rect.x + over.rect.width / 2, Screen.height - over.rect.y - over.rect.height / 2, 0);
+			frame();
+			break;
 		case "type":
 			GUI.typed = arg;
 			frame();
@@ -109,7 +115,7 @@ public class Host
 		case "show":
 			return show(arg);
 		default:
-			return "commands: click [NAME [DISTANCE]], goto NAME, key K, press LABEL, type TEXT, slide VALUE, wait SECONDS, show NAME";
+			return "commands: click [NAME [DISTANCE]], goto NAME, key K, press LABEL, point LABEL, type TEXT, slide VALUE, wait SECONDS, show NAME";
 		}
 		return report();
 	}

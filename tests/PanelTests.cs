@@ -79,8 +79,7 @@ public class PanelTests : GameTest
 		SaveLoad.item5 = 1000;
 		SaveLoad.SELECTED_ITEM = SaveLoad.ITEM_NAME5;
 		Host.start("GameMain");
-		Input.mousePosition = new Vector3(575, 25, 0);
-		string report = play("wait 0.05");
+		string report = play("point About Item");
 		Assert.Contains("Button \"item/keyred\" (550, 400, 50, 50)", report);
 		Assert.Contains("Label \"About Item\"", report);
 		play("press About Item");

@@ -152,12 +152,18 @@ public class WorldTests : GameTest
 		Assert.Equal(1000, SaveLoad.item5);
 		play("click ObjChikaTanaa3");
 		Assert.True(find("ObjChikaTanaa3").rigidbody.velocity.z > 0);
-		play("click ObjCar3Sikaku");
-		Assert.True(find("ObjCar3Sikaku").rigidbody.velocity.z > 0);
-		find("ObjCar3Sikaku").rigidbody.velocity = new Vector3(0, 0, 0);
-		find("ObjCar3Sikaku").transform.position = new Vector3(0, 0, 1130);
-		play("click ObjCar3Sikaku");
-		Assert.Equal(0, find("ObjCar3Sikaku").rigidbody.velocity.z);
+		// Each push moves the car a few units, and it rests; past z 1130 a click leaves it there.
+		for (int i = 0; i < 20 && find("ObjCar3Sikaku").transform.position.z < 1130; i++)
+		{
+			float z = find("ObjCar3Sikaku").transform.position.z;
+			play("click ObjCar3Sikaku", "wait 1.5");
+			Assert.InRange(find("ObjCar3Sikaku").transform.position.z, z + 1, z + 5);
+			Assert.Equal(0, find("ObjCar3Sikaku").rigidbody.velocity.z);
+		}
+		float end = find("ObjCar3Sikaku").transform.position.z;
+		Assert.True(end >= 1130);
+		play("click ObjCar3Sikaku", "wait 1.5");
+		Assert.Equal(end, find("ObjCar3Sikaku").transform.position.z);
 	}
 
 	[Fact]

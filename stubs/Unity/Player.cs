@@ -17,6 +17,8 @@ namespace UnityEngine
 		static Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		static List<Routine> routines = new List<Routine>();
 		static List<Collider[]> inside = new List<Collider[]>();
+		// The share of its speed that a pushed body loses in a second.
+		const float DRAG = 4;
 
 		class Routine
 		{
@@ -139,13 +141,20 @@ namespace UnityEngine
 			r.until = wait == null ? 0 : Time.time + wait.seconds;
 		}
 
-		// Moves each rigidbody by its velocity, then tells the triggers who came, stayed or left.
+		// Moves each rigidbody by its velocity, which a plain drag slows until the body rests; then
+		// tells the triggers who came, stayed or left.
 		static void physics(float deltaTime)
 		{
 			List<Collider> colliders = new List<Collider>();
 			foreach (GameObject o in objects)
 			{
-				if (o.rigidbody != null) o.transform.position = o.transform.position + o.rigidbody.velocity * deltaTime;
+				if (o.rigidbody != null)
+				{
+					Vector3 v = o.rigidbody.velocity;
+					o.transform.position = o.transform.position + v * deltaTime;
+					v = v * Math.Max(0, 1 - DRAG * deltaTime);
+					o.rigidbody.velocity = Math.Abs(v.x) + Math.Abs(v.y) + Math.Abs(v.z) < 0.1f ? new Vector3(0, 0, 0) : v;
+				}
 				foreach (Component c in o.components)
 				{
 					if (c is Collider && o.active && ((Collider)c).enabled) colliders.Add((Collider)c);
