@@ -17,7 +17,7 @@ namespace UnityEngine
 		static Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		static List<Routine> routines = new List<Routine>();
 		static List<Collider[]> inside = new List<Collider[]>();
-		// The share of its speed that a pushed body loses in a second.
+		// Each second a pushed body loses DRAG times its speed, until it rests.
 		const float DRAG = 4;
 
 		class Routine
