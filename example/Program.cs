@@ -38,10 +38,16 @@ public class Host
 		return null;
 	}
 
+	// Rests the mouse at a point counted from the screen's top, as the GUI counts.
+	static void moveTo(float x, float y)
+	{
+		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+	}
+
 	// A click's frame, then a frame that shows what it did.
 	static void clickAt(float x, float y)
 	{
-		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+		moveTo(x, y);
 		Input.mouseDown = true;
 		Input.mouseHeld = true;
 		frame();
@@ -96,7 +102,7 @@ public class Host
 		case "point":
 			Control over = control(arg);
 			if (over == null) return "no " + arg + " on screen";
-			Input.mousePosition = new Vector3(over.rect.x + over.rect.width / 2, Screen.height - over.rect.y - over.rect.height / 2, 0);
+			moveTo(over.rect.x + over.rect.width / 2, over.rect.y + over.rect.height / 2);
 			frame();
 			break;
 		case "type":
