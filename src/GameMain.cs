@@ -190,9 +190,11 @@ public class GameMain : MonoBehaviour
             Destroy(GameObject.Find("ObjDoorChika"));
         }
 
-        // Only the button and the final elevator x are restored; the elevator animation and the
-        // controller slope and step changes from Update are not replayed here.
+        // The button, the final elevator x and the controller slope and step from Update are
+        // restored; the elevator animation is not replayed here.
         if(SaveLoad.clickChikaElevatorBtn){
+			(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterController)) as CharacterController).slopeLimit = 90;
+			(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterController)) as CharacterController).stepOffset = 2.5f;
 			//ボタンの位置を変更
 			float posBtnX = 226.0359f;
 			Vector3 posObjBtnChika = GameObject.Find("ObjBtnBtnChika").transform.position;
@@ -603,7 +605,7 @@ public class GameMain : MonoBehaviour
                 	SaveLoad.moveKeyBlueElevator = true;
                 	GameObject goElevator = GameObject.Find ( "ObjElevator" );
                 	//完全に住み着くまでの時間を測定
-                	int length = (int)goElevator.animation["ElevatorKeyBlue"].clip.length;
+                	float length = goElevator.animation["ElevatorKeyBlue"].clip.length;
 		            goElevator.animation.Play("ElevatorKeyBlue");
 		            GameObject.Find("idou2").audio.Play();
 		    		StartCoroutine(elevatorKeyBlueWait(length));
@@ -709,10 +711,9 @@ public class GameMain : MonoBehaviour
     }
 
     /// <summary>
-    /// Waits the clip length cut to whole seconds, so a 2.8 s clip clears the flag after 2 s; the
-    /// button can be pressed again before the animation ends.
+    /// Waits the whole clip length, then clears the flag so the button can be pressed again.
     /// </summary>
-    public IEnumerator elevatorKeyBlueWait(int length){
+    public IEnumerator elevatorKeyBlueWait(float length){
 		yield return new WaitForSeconds(length);
         SaveLoad.moveKeyBlueElevator = false;
     }

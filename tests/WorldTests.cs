@@ -34,6 +34,7 @@ public class WorldTests : GameTest
 		Assert.Equal(35, component<CharacterMotor>("First Person Controller").movement.maxBackwardsSpeed);
 		Assert.Equal(226.0359f, find("ObjBtnBtnChika").transform.position.z);
 		Assert.Equal(695, find("ObjElevatorChika").transform.position.x);
+		Assert.True(controller().slopeLimit == 90 && controller().stepOffset == 2.5f);
 		Assert.Equal(773.6f, find("ObjBtnChikaKabe").transform.position.x);
 		Assert.Equal(SaveLoad.pass1_10, component<TextMesh>("ObjZuSankakuTxt10").text);
 		Assert.Equal(SaveLoad.pass1_1, component<TextMesh>("ObjZuSikakuTxt1").text);
@@ -124,7 +125,7 @@ public class WorldTests : GameTest
 		Assert.Contains("ElevatorKeyBlue", play("click ObjBtnBokeyblue"));
 		Assert.True(SaveLoad.moveKeyBlueElevator);
 		Assert.DoesNotContain("ElevatorKeyBlue", play("click ObjBtnBokeyblue"));
-		play("wait 2.1");
+		play("wait 2.9");
 		Assert.False(SaveLoad.moveKeyBlueElevator);
 	}
 
