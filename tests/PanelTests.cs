@@ -2,7 +2,7 @@ using UnityEngine;
 using System.IO;
 using Xunit;
 
-// Jobs 9 to 12 and 14: the main scene's screens.
+// The main scene's screens: inventory, item button, password panels, ending, messages.
 public class PanelTests : GameTest
 {
 	static int count(string report, string part)

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Reflection;
 using Xunit;
 
-// Jobs 1 to 3: the title, the one-screen scenes, save and load.
+// The title, the one-screen scenes, save and load.
 public class ScreenTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 4 to 8 and 13: the main scene's world.
+// The main scene's world: start, pick-ups, items in use, puzzles, cursor, trigger zones.
 public class WorldTests : GameTest
 {
 	static CharacterController controller()
