@@ -20,36 +20,30 @@ public class GameMain : MonoBehaviour
  
     	// Each axis is written separately, reading the transform fresh each time, so the final
     	// position is exactly the saved x, y and z.
-    	float saveCameraPositionX = SaveLoad.cameraPosition.x;
     	Vector3 posCameraX = this.gameObject.transform.position;
-    	posCameraX.x = saveCameraPositionX;
+    	posCameraX.x = SaveLoad.cameraPosition.x;
     	this.gameObject.transform.position = posCameraX;
 
-    	float saveCameraPositionY = SaveLoad.cameraPosition.y;
     	Vector3 posCameraY = this.gameObject.transform.position;
-    	posCameraY.y = saveCameraPositionY;
+    	posCameraY.y = SaveLoad.cameraPosition.y;
     	this.gameObject.transform.position = posCameraY;
 
-    	float saveCameraPositionZ = SaveLoad.cameraPosition.z;
     	Vector3 posCameraZ = this.gameObject.transform.position;
-    	posCameraZ.z = saveCameraPositionZ;
+    	posCameraZ.z = SaveLoad.cameraPosition.z;
     	this.gameObject.transform.position = posCameraZ;
 
 
 
     	// Angles are set one axis at a time; each write passes through Unity's Euler conversion,
     	// so read-back values may differ from the saved ones though the rotation matches.
-    	float saveCameraEulerAnglesX = SaveLoad.cameraEulerAngles.x;
     	Vector3 angCameraX = this.gameObject.transform.eulerAngles;
-    	angCameraX.x = saveCameraEulerAnglesX;
+    	angCameraX.x = SaveLoad.cameraEulerAngles.x;
     	this.gameObject.transform.eulerAngles = angCameraX;
-    	float saveCameraEulerAnglesY = SaveLoad.cameraEulerAngles.y;
     	Vector3 angCameraY = this.gameObject.transform.eulerAngles;
-    	angCameraY.y = saveCameraEulerAnglesY;
+    	angCameraY.y = SaveLoad.cameraEulerAngles.y;
     	this.gameObject.transform.eulerAngles = angCameraY;
-    	float saveCameraEulerAnglesZ = SaveLoad.cameraEulerAngles.z;
     	Vector3 angCameraZ = this.gameObject.transform.eulerAngles;
-    	angCameraZ.z = saveCameraEulerAnglesZ;
+    	angCameraZ.z = SaveLoad.cameraEulerAngles.z;
     	this.gameObject.transform.eulerAngles = angCameraZ;
     	//透明度は保存しない
 
@@ -180,9 +174,9 @@ public class GameMain : MonoBehaviour
 
         if(SaveLoad.item18 >= 1000){
         	Destroy(GameObject.Find("ObjBicycle"));
-        	((GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement as CharacterMotorMovement).maxForwardSpeed = 35;
-        	((GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement as CharacterMotorMovement).maxSidewaysSpeed = 35;
-        	((GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement as CharacterMotorMovement).maxBackwardsSpeed = 35;
+        	(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement.maxForwardSpeed = 35;
+        	(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement.maxSidewaysSpeed = 35;
+        	(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement.maxBackwardsSpeed = 35;
        	}
 
         // パス1クリアしていたらドアの表示を消す
@@ -196,11 +190,9 @@ public class GameMain : MonoBehaviour
 			(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterController)) as CharacterController).slopeLimit = 90;
 			(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterController)) as CharacterController).stepOffset = 2.5f;
 			//ボタンの位置を変更
-			float posBtnX = 226.0359f;
+			float posBtnZ = 226.0359f;
 			Vector3 posObjBtnChika = GameObject.Find("ObjBtnBtnChika").transform.position;
-			// The value is stored in a variable named for x but written to z; the click handler in
-			// Update does the same, so both paths agree.
-			posObjBtnChika.z = posBtnX;
+			posObjBtnChika.z = posBtnZ;
 			GameObject.Find("ObjBtnBtnChika").transform.position = posObjBtnChika;
 
 			//エレベータの位置を変更
@@ -400,9 +392,9 @@ public class GameMain : MonoBehaviour
                 else if(tag.name == "ObjBicycle" && !(hit.distance >= 1) && SaveLoad.item18 < 1000){
                     SaveLoad.item18 = 1000;
                     Destroy(GameObject.Find("ObjBicycle"));
-		        	((GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement as CharacterMotorMovement).maxForwardSpeed = 35;
-		        	((GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement as CharacterMotorMovement).maxSidewaysSpeed = 35;
-		        	((GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement as CharacterMotorMovement).maxBackwardsSpeed = 35;
+		        	(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement.maxForwardSpeed = 35;
+		        	(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement.maxSidewaysSpeed = 35;
+		        	(GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor)) as CharacterMotor).movement.maxBackwardsSpeed = 35;
                     Msg.setMsg(SaveLoad.ITEM_GET18);
 			        GameObject.Find("getItem").audio.Play();
                 }
@@ -558,9 +550,9 @@ public class GameMain : MonoBehaviour
 					// branch.
 					SaveLoad.clickChikaElevatorBtn = true;
 					//ボタンの位置を変更
-					float posBtnX = 226.0359f;
+					float posBtnZ = 226.0359f;
 					Vector3 posObjBtnChika = GameObject.Find("ObjBtnBtnChika").transform.position;
-					posObjBtnChika.z = posBtnX;
+					posObjBtnChika.z = posBtnZ;
 					GameObject.Find("ObjBtnBtnChika").transform.position = posObjBtnChika;
 			        Msg.setMsg("!!!");
 			        GameObject.Find("idou2").audio.Play();
