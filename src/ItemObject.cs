@@ -55,7 +55,7 @@ public class ItemObject : MonoBehaviour
 		} else if(isGOCheckcollider && (hit.collider.name.StartsWith("PrefabObjVendingMachine"))) {
 			// The explosion spawns at the machine's position with this trigger's rotation. The
 			// machine is destroyed a second later, so the effect is visible first.
-			GameObject expl = Instantiate(explosion, hit.gameObject.transform.position,transform.rotation) as GameObject;
+			Instantiate(explosion, hit.gameObject.transform.position,transform.rotation);
 			yield return new WaitForSeconds (1.0f);
 			Destroy(hit.gameObject);
 		} else if (isPrefabObjBuilding4DentyuuMsg && hit.collider.name == "First Person Controller" && SaveLoad.item10<1000) {
@@ -73,15 +73,15 @@ public class ItemObject : MonoBehaviour
 		} else if (isChikaWater && hit.collider.name == "First Person Controller"){
 			Application.LoadLevel ("GameOver");
 		} else if (isLightOnChika && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = true;
+			GameObject.Find("LightMain").light.enabled = true;
 			// Main light on pairs with a 0.2 grey ambient and the player light off. The off branch
 			// below mirrors it, and the pairs must stay in step.
 			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f);
-			((Light)GameObject.Find("LightPerson").light).enabled = false;
+			GameObject.Find("LightPerson").light.enabled = false;
 		} else if (isLightOffChika && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = false;
+			GameObject.Find("LightMain").light.enabled = false;
 			RenderSettings.ambientLight = Color.black;
-			((Light)GameObject.Find("LightPerson").light).enabled = true;
+			GameObject.Find("LightPerson").light.enabled = true;
 		} else if (isCylinderJumpGO && hit.collider.name=="First Person Controller") {
 			((CharacterMotor)GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor))).movement.maxForwardSpeed = 15.0f;
 			((CharacterMotor)GameObject.Find("First Person Controller").GetComponent(typeof(CharacterMotor))).movement.maxSidewaysSpeed = 15.0f;
@@ -133,22 +133,22 @@ public class ItemObject : MonoBehaviour
 		if (isGOGameOverCollider && hit.collider.name=="First Person Controller") {
 			return;
 		} else if (isObjHouseMyColliderLightOn && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = true;
+			GameObject.Find("LightMain").light.enabled = true;
 			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f);
 		} else if (isObjHouseMyColliderLightOff && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = false;
+			GameObject.Find("LightMain").light.enabled = false;
 			RenderSettings.ambientLight = Color.black;
 		} else if (isObjShopColliderLightOn && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = true;
+			GameObject.Find("LightMain").light.enabled = true;
 			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f);
 		} else if (isObjShopColliderLightOff && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = false;
+			GameObject.Find("LightMain").light.enabled = false;
 			RenderSettings.ambientLight = Color.black;
 		} else if (isPrefabColliderLightOnContena && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = true;
+			GameObject.Find("LightMain").light.enabled = true;
 			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f);
 		} else if (isPrefabColliderLightOffContena && hit.collider.name=="First Person Controller") {
-			((Light)GameObject.Find("LightMain").light).enabled = false;
+			GameObject.Find("LightMain").light.enabled = false;
 			RenderSettings.ambientLight = Color.black;
 		} else if (isPrefabObjHouse4LadderMsgOff && hit.collider.name == "First Person Controller" && SaveLoad.item7==9999) {
 			((CharacterController)GameObject.Find ("First Person Controller").GetComponent(typeof(CharacterController))).slopeLimit = 45.0f;
