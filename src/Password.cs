@@ -13,11 +13,11 @@ public class Password : UnityEngine.MonoBehaviour
 	
 	    public bool isPass3;
 	
-	    private string str = string.Empty;
+	    private string inputPass1 = string.Empty;
 	
-	    private string str2 = string.Empty;
+	    private string inputPass2 = string.Empty;
 	
-	    private string str3 = string.Empty;
+	    private string inputPass3 = string.Empty;
 	
 	    private string wrongPass = string.Empty;
 	
@@ -29,12 +29,12 @@ public class Password : UnityEngine.MonoBehaviour
 		    {
 		        UnityEngine.GUI.Box(new UnityEngine.Rect(70f, 100f, 470f, 300f), "PASS");
 		        UnityEngine.GUI.Label(new UnityEngine.Rect(100f, 100f, 150f, 40f), (UnityEngine.Texture) UnityEngine.Resources.Load("item/marusankakusikaku"));
-		        this.str = UnityEngine.GUI.TextField(new UnityEngine.Rect(100f, 150f, 300f, 40f), this.str);
+		        this.inputPass1 = UnityEngine.GUI.TextField(new UnityEngine.Rect(100f, 150f, 300f, 40f), this.inputPass1);
 		        if (UnityEngine.GUI.Button(new UnityEngine.Rect(420f, 150f, 100f, 40f), "OK"))
 		        {
 		            // The empty check keeps an unset stored code from matching an empty field. The
 		            // entered text is kept after a failure, so the player can edit it.
-		            if (this.str != string.Empty && SaveLoad.pass1 == this.str)
+		            if (this.inputPass1 != string.Empty && SaveLoad.pass1 == this.inputPass1)
 		            {
 		                SaveLoad.openPass1 = true;
 		                UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("ObjDoorChika"));
@@ -61,10 +61,10 @@ public class Password : UnityEngine.MonoBehaviour
 		    else if (this.isPass2 && UnityEngine.GameObject.Find("PrefabPassword2(Clone)") != null)
 		    {
 		        UnityEngine.GUI.Box(new UnityEngine.Rect(70f, 100f, 470f, 300f), SaveLoad.LEFT_TO_RIGHT);
-		        this.str2 = UnityEngine.GUI.TextField(new UnityEngine.Rect(100f, 150f, 300f, 40f), this.str2);
+		        this.inputPass2 = UnityEngine.GUI.TextField(new UnityEngine.Rect(100f, 150f, 300f, 40f), this.inputPass2);
 		        if (UnityEngine.GUI.Button(new UnityEngine.Rect(420f, 150f, 100f, 40f), "OK"))
 		        {
-		            if (this.str2 != string.Empty && SaveLoad.pass2 == this.str2)
+		            if (this.inputPass2 != string.Empty && SaveLoad.pass2 == this.inputPass2)
 		            {
 		                SaveLoad.openPass2 = true;
 		                UnityEngine.GameObject.Find("getItem").audio.Play();
@@ -90,10 +90,10 @@ public class Password : UnityEngine.MonoBehaviour
 		    else if (this.isPass3 && UnityEngine.GameObject.Find("PrefabPassword3(Clone)") != null)
 		    {
 		        UnityEngine.GUI.Box(new UnityEngine.Rect(70f, 100f, 470f, 300f), "PASS3");
-		        this.str3 = UnityEngine.GUI.TextField(new UnityEngine.Rect(100f, 150f, 300f, 40f), this.str3);
+		        this.inputPass3 = UnityEngine.GUI.TextField(new UnityEngine.Rect(100f, 150f, 300f, 40f), this.inputPass3);
 		        if (UnityEngine.GUI.Button(new UnityEngine.Rect(420f, 150f, 100f, 40f), "OK"))
 		        {
-		            if (this.str3 != string.Empty && SaveLoad.pass3 == this.str3)
+		            if (this.inputPass3 != string.Empty && SaveLoad.pass3 == this.inputPass3)
 		            {
 		                SaveLoad.openPass3 = true;
 		                UnityEngine.GameObject.Find("getItem").audio.Play();
@@ -125,7 +125,7 @@ public class Password : UnityEngine.MonoBehaviour
 	        // The crosshair is switched off only after the panel clone goes.
 	        UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("PrefabPassword2(Clone)"));
 	        UnityEngine.GameObject.Find("crosshair").active = false;
-	        ((UnityEngine.Behaviour) UnityEngine.GameObject.Find("CameraEnding").camera).enabled = true;
+	        UnityEngine.GameObject.Find("CameraEnding").camera.enabled = true;
 	        UnityEngine.GameObject objGate = UnityEngine.GameObject.Find("ObjGate");
 	        objGate.animation.Play("moveGate");
 	        UnityEngine.GameObject.Find("gooon").audio.Play();
