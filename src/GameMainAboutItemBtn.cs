@@ -31,7 +31,7 @@ public class GameMainAboutItemBtn : MonoBehaviour
 		// Input.mousePosition has its origin at the bottom-left, so this is true for a strip along
 		// the bottom edge from x 540 rightward. For example (600, 30) gives true and (600, 61)
 		// gives false.
-		return (!(Input.mousePosition.x < 540.0f) && !(Input.mousePosition.y > 60.0f)) ? true : false;
+		return !(Input.mousePosition.x < 540.0f) && !(Input.mousePosition.y > 60.0f);
 	}
 
 	void OnGUI ()
