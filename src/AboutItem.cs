@@ -37,7 +37,7 @@ public class AboutItem : MonoBehaviour
 	
 	Vector2 scrollPosition = Vector2.zero;
 	
-	float doubleClick;
+	float doubleClickTime;
 	String doubleClickBtnName = String.Empty;
 	
 	Texture2D selectedItemBtnImg;
@@ -223,8 +223,8 @@ public class AboutItem : MonoBehaviour
 		GameObject.Find("kachi").audio.Play();
 		var isDouble = false;
 		if(doubleClickBtnName == SaveLoad.SELECTED_ITEM)
-			if(Time.time - doubleClick < 0.3f) isDouble = true;
-		doubleClick = Time.time;
+			if(Time.time - doubleClickTime < 0.3f) isDouble = true;
+		doubleClickTime = Time.time;
 		doubleClickBtnName = SaveLoad.SELECTED_ITEM;
 		return isDouble;
 	}
@@ -277,44 +277,44 @@ public class AboutItem : MonoBehaviour
 	{
 		// Shows the digit memo only for the selected memo item while it is held. Any other
 		// selection hides and clears the text.
-		var o = GameObject.Find("GOAboutItemMemo");
+		var memo = GameObject.Find("GOAboutItemMemo");
 		
 		// The six memo items map to the six code digits, highest place first. The item order (13,
 		// 10, 12, 11, 9, 14) differs from the digit order.
 		if(SaveLoad.item13 == 1000 && SaveLoad.SELECTED_ITEM == SaveLoad.ITEM_NAME13)
 		{
-			o.renderer.enabled = true;
-			o.GetComponent<TextMesh>().text = SaveLoad.pass2_100000; //100000位の数字
+			memo.renderer.enabled = true;
+			memo.GetComponent<TextMesh>().text = SaveLoad.pass2_100000; //100000位の数字
 		}
 		else if(SaveLoad.item10 == 1000 && SaveLoad.SELECTED_ITEM == SaveLoad.ITEM_NAME10)
 		{
-			o.renderer.enabled = true;
-			o.GetComponent<TextMesh>().text = SaveLoad.pass2_10000; //10000位の数字
+			memo.renderer.enabled = true;
+			memo.GetComponent<TextMesh>().text = SaveLoad.pass2_10000; //10000位の数字
 		}
 		else if(SaveLoad.item12 == 1000 && SaveLoad.SELECTED_ITEM == SaveLoad.ITEM_NAME12)
 		{
-			o.renderer.enabled = true;
-			o.GetComponent<TextMesh>().text = SaveLoad.pass2_1000;
+			memo.renderer.enabled = true;
+			memo.GetComponent<TextMesh>().text = SaveLoad.pass2_1000;
 		}
 		else if(SaveLoad.item11 == 1000 && SaveLoad.SELECTED_ITEM == SaveLoad.ITEM_NAME11)
 		{
-			o.renderer.enabled = true;
-			o.GetComponent<TextMesh>().text = SaveLoad.pass2_100;
+			memo.renderer.enabled = true;
+			memo.GetComponent<TextMesh>().text = SaveLoad.pass2_100;
 		}
 		else if(SaveLoad.item9 == 1000 && SaveLoad.SELECTED_ITEM == SaveLoad.ITEM_NAME9)
 		{
-			o.renderer.enabled = true;
-			o.GetComponent<TextMesh>().text = SaveLoad.pass2_10;
+			memo.renderer.enabled = true;
+			memo.GetComponent<TextMesh>().text = SaveLoad.pass2_10;
 		}
 		else if(SaveLoad.item14 == 1000 && SaveLoad.SELECTED_ITEM == SaveLoad.ITEM_NAME14)
 		{
-			o.renderer.enabled = true;
-			o.GetComponent<TextMesh>().text = SaveLoad.pass2_1; //1の位
+			memo.renderer.enabled = true;
+			memo.GetComponent<TextMesh>().text = SaveLoad.pass2_1; //1の位
 		}
 		else
 		{
-			o.renderer.enabled = false;
-			o.GetComponent<TextMesh>().text = String.Empty;
+			memo.renderer.enabled = false;
+			memo.GetComponent<TextMesh>().text = String.Empty;
 		}
 	}
 }

@@ -7,20 +7,20 @@ public partial class CameraChanger : MonoBehaviour
 	public void changeCameraMain()
 	{
 		// Puts the player back at the pose saved by changeCameraOther, then re-enables the camera.
-		GameObject o = GameObject.Find("First Person Controller");//プレイヤー
+		GameObject player = GameObject.Find("First Person Controller");//プレイヤー
 		
 		//座標
-		Vector3 position = o.transform.position;
+		Vector3 position = player.transform.position;
 		position.x = SaveLoad.cameraPosition.x;
 		position.y = SaveLoad.cameraPosition.y;
 		position.z = SaveLoad.cameraPosition.z;
-		o.transform.position = position;
+		player.transform.position = position;
 		//角度
-		Vector3 eulerAngles = o.transform.eulerAngles;
+		Vector3 eulerAngles = player.transform.eulerAngles;
 		eulerAngles.x = SaveLoad.cameraEulerAngles.x;
 		eulerAngles.y = SaveLoad.cameraEulerAngles.y;
 		eulerAngles.z = SaveLoad.cameraEulerAngles.z;
-		o.transform.eulerAngles = eulerAngles;
+		player.transform.eulerAngles = eulerAngles;
 		
 		setCameraEnabled(true);
 		setCameraComponentEnabled(true);
@@ -32,23 +32,23 @@ public partial class CameraChanger : MonoBehaviour
 	/// </summary>
 	public void changeCameraOther()
 	{
-		GameObject o = GameObject.Find("First Person Controller");//プレイヤー
+		GameObject player = GameObject.Find("First Person Controller");//プレイヤー
 		
-		SaveLoad.cameraPosition.x = o.transform.position.x;
-		SaveLoad.cameraPosition.y = o.transform.position.y;
-		SaveLoad.cameraPosition.z = o.transform.position.z;
-		SaveLoad.cameraEulerAngles.x = o.transform.eulerAngles.x;
-		SaveLoad.cameraEulerAngles.y = o.transform.eulerAngles.y;
-		SaveLoad.cameraEulerAngles.z = o.transform.eulerAngles.z;
+		SaveLoad.cameraPosition.x = player.transform.position.x;
+		SaveLoad.cameraPosition.y = player.transform.position.y;
+		SaveLoad.cameraPosition.z = player.transform.position.z;
+		SaveLoad.cameraEulerAngles.x = player.transform.eulerAngles.x;
+		SaveLoad.cameraEulerAngles.y = player.transform.eulerAngles.y;
+		SaveLoad.cameraEulerAngles.z = player.transform.eulerAngles.z;
 		
 		setCameraEnabled(false);
 		setCameraComponentEnabled(false);
 		
 		// Only x is moved; y and z keep their values and are restored on return.
 		var forOutsideX = -99999999;
-		Vector3 position = o.transform.position;
+		Vector3 position = player.transform.position;
 		position.x = forOutsideX;
-		o.transform.position = position;
+		player.transform.position = position;
 	}
 
 	public static void setCameraEnabled(bool enable)
